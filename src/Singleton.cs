@@ -1,0 +1,19 @@
+/// <summary>
+/// A plain class with one instance, made when it is first asked for.
+/// </summary>
+public class Singleton<T> where T : class, new()
+{
+    private static T mInstance;
+
+    public static T Instance
+    {
+        get
+        {
+            if (mInstance == null)
+            {
+                mInstance = new T();
+            }
+            return mInstance;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Snake : MonoBehaviour
+{
+    public int Length;
+
+    public void ForceSetLength(int length)
+    {
+        Length = length;
+    }
+}
