@@ -102,6 +102,8 @@ public static class Program
         string[] target = words.Length > 1 ? words[1].Split('.') : new string[0];
         Transform viewObject = target.Length == 2 ? sUIRoot.transform.Find(target[0]) : null;
         BaseView view = viewObject != null && viewObject.gameObject.activeSelf ? viewObject.GetComponent<BaseView>() : null;
+        MethodInfo method = view?.GetType().GetMethod(target[1], Type.EmptyTypes);
+        UIToggle toggle = view?.GetType().GetField(target[1])?.GetValue(view) as UIToggle;
         KeyCode key = KeyCode.None;
         switch (words.FirstOrDefault())
         {
@@ -113,11 +115,10 @@ public static class Program
                     UIEventListener.Get(button).onPress(button, false);
                 }
                 break;
-            case "click" when view != null && view.GetType().GetMethod(target[1], Type.EmptyTypes) != null:
-                view.GetType().GetMethod(target[1], Type.EmptyTypes).Invoke(view, BindingFlags.DoNotWrapExceptions, null, null, null);
+            case "click" when method != null:
+                method.Invoke(view, BindingFlags.DoNotWrapExceptions, null, null, null);
                 break;
-            case "toggle" when view != null && view.GetType().GetField(target[1])?.GetValue(view) is UIToggle:
-                UIToggle toggle = (UIToggle)view.GetType().GetField(target[1]).GetValue(view);
+            case "toggle" when toggle != null:
                 toggle.value = !toggle.value;
                 break;
             case "back":
