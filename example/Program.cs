@@ -149,9 +149,12 @@ public static class Program
         foreach (Transform child in Enum.GetValues<UIInfo>().Select(info => sUIRoot.transform.Find(info.ToString())).Where(t => t.gameObject.activeSelf))
         {
             BaseView view = child.GetComponent<BaseView>();
-            var widgets = view.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).Select(field =>
-                field.GetValue(view) is UILabel label && label.text != "" ? field.Name + " \"" + label.text + "\""
-                : field.GetValue(view) is UIToggle toggle ? field.Name + (toggle.value ? " on" : " off") : null);
+            var widgets = view.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).Select(field => field.GetValue(view) switch
+            {
+                UILabel label when label.text != "" => field.Name + " \"" + label.text + "\"",
+                UIToggle toggle => field.Name + (toggle.value ? " on" : " off"),
+                _ => null
+            });
             Console.WriteLine("[" + child.gameObject.name + "] " + string.Join(", ", widgets.Where(w => w != null)));
         }
         Console.WriteLine(string.Format("mode {0}, scene {1}, snake {2}, music {3}, UI scale {4:0.##} portrait {5:0.##} landscape",
