@@ -31,4 +31,10 @@ public class OpenShakePage : MonoBehaviour {
     {
         shakeSeq.Pause();
     }    
+
+    // Auto-kill is off, so the sequence is killed with the object.
+    private void OnDestroy()
+    {
+        shakeSeq.Kill();
+    }
 }

@@ -15,6 +15,7 @@ namespace DG.Tweening
         internal bool mPaused;
         internal bool mAutoKill = true;
         internal bool mInSequence;
+        internal bool mKilled;
 
         internal abstract bool IsComplete { get; }
 
@@ -29,6 +30,11 @@ namespace DG.Tweening
         {
             mAutoKill = autoKill;
             return this;
+        }
+
+        public void Kill()
+        {
+            mKilled = true;
         }
 
         public void Pause()
@@ -156,7 +162,7 @@ namespace DG.Tweening
 
         void Update()
         {
-            mTweens.RemoveAll(tween => tween.mInSequence || (tween.mAutoKill && tween.IsComplete));
+            mTweens.RemoveAll(tween => tween.mKilled || tween.mInSequence || (tween.mAutoKill && tween.IsComplete));
             foreach (Tween tween in mTweens.ToArray())
             {
                 if (!tween.mPaused && !tween.IsComplete)
