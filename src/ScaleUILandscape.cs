@@ -9,7 +9,7 @@ public class ScaleUILandscape : MonoBehaviour
     void Awake()
     {
         // Clamp01 keeps the scale between 0 and 1, so the UI is only ever shrunk.
-        transform.localScale = Vector3.one * Mathf.Clamp01((float)Screen.width / (float)Screen.height * 0.6f);
+        transform.localScale = Vector3.one * Mathf.Clamp01((float)Screen.width / Screen.height * 0.6f);
         UICamera.onScreenResize += ScreenSizeChanged;
     }
 
@@ -20,6 +20,6 @@ public class ScaleUILandscape : MonoBehaviour
 
     void ScreenSizeChanged()
     {
-        transform.localScale = Vector3.one * Mathf.Clamp01((float)Screen.width / (float)Screen.height * 0.6f);
+        transform.localScale = Vector3.one * Mathf.Clamp01((float)Screen.width / Screen.height * 0.6f);
     }
 }

@@ -14,7 +14,7 @@ public class ScaleUIPortrait : MonoBehaviour
 
 	void Awake()
     {
-        transform.localScale = Vector3.one * Mathf.Clamp01((float)Screen.width / (float)Screen.height * 1.7777778f);
+        transform.localScale = Vector3.one * Mathf.Clamp01((float)Screen.width / Screen.height * 1.7777778f);
         UICamera.onScreenResize += ScreenSizeChanged;
 	}
 
@@ -25,7 +25,7 @@ public class ScaleUIPortrait : MonoBehaviour
 
     void ScreenSizeChanged()
     {
-        float factor = (float)Screen.width / (float)Screen.height * 1.7777778f;
+        float factor = (float)Screen.width / Screen.height * 1.7777778f;
         transform.localScale = Vector3.one * Mathf.Clamp01(factor);
         if (OnScaleChange != null)
         {
