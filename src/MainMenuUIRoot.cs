@@ -113,7 +113,7 @@ public class MainMenuUIRoot : BaseView
     }
     void Start()
     {
-        // mIsSettingToggleAuto and mIsShowGainSkin are reset here but never read in this class.
+        // mIsSettingToggleAuto is set here but never read in this class.
         mIsSettingToggleAuto = true;
         mIsShowGainSkin = false;
     }
