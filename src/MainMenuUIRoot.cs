@@ -355,22 +355,21 @@ public class MainMenuUIRoot : BaseView
         #region UI change
         // Centres the best score icon and its label as one group. With label 60 and icon 40 wide,
         // half width is (60+20+40)/2 = 60, so the label sits at x=30 and the icon at x=-40.
-        float halfBetweenGap = 20f;
-        float totalWidth = 0f;
-        totalWidth = (levelBestScore.width + halfBetweenGap + levelModeBestSpr.width) / 2;
+        float betweenGap = 20f;
+        float halfWidth = (levelBestScore.width + betweenGap + levelModeBestSpr.width) / 2;
 
         Vector3 tempPos = levelBestScore.transform.localPosition;
-        tempPos.x = totalWidth - levelBestScore.width / 2;
+        tempPos.x = halfWidth - levelBestScore.width / 2;
         levelBestScore.transform.localPosition = tempPos;
-        tempPos.x = -(totalWidth - levelModeBestSpr.width / 2);
+        tempPos.x = -(halfWidth - levelModeBestSpr.width / 2);
         levelModeBestSpr.transform.localPosition = tempPos;
 
-        totalWidth = (endlessBestScore.width + halfBetweenGap + endlessModeBestSpr.width) / 2;
+        halfWidth = (endlessBestScore.width + betweenGap + endlessModeBestSpr.width) / 2;
 
         tempPos = endlessBestScore.transform.localPosition;
-        tempPos.x = totalWidth - endlessBestScore.width / 2;
+        tempPos.x = halfWidth - endlessBestScore.width / 2;
         endlessBestScore.transform.localPosition = tempPos;
-        tempPos.x = -(totalWidth - endlessModeBestSpr.width / 2);
+        tempPos.x = -(halfWidth - endlessModeBestSpr.width / 2);
         endlessModeBestSpr.transform.localPosition = tempPos;
         #endregion
 
@@ -478,8 +477,8 @@ public class MainMenuUIRoot : BaseView
     		CloseUI(()=>{
     			SingletonUnity<UIManager>.Instance.ShowUIWithEnter(UIInfo.ChallengeMenuUIRoot, (view, param) =>
                 {
-    				ChallengeMenuUIRoot now = view as ChallengeMenuUIRoot;
-                    now.ResetScrollViewPosition();
+    				ChallengeMenuUIRoot challengeMenu = view as ChallengeMenuUIRoot;
+                    challengeMenu.ResetScrollViewPosition();
                 });
     		});
     	}
@@ -499,8 +498,8 @@ public class MainMenuUIRoot : BaseView
             CloseUI(()=>{
                 SingletonUnity<UIManager>.Instance.ShowUIWithEnter(UIInfo.SkinMenuUIRoot, (view, param) =>
                 {
-                    SkinMenuUIRoot now = view as SkinMenuUIRoot;
-                    now.ResetScrollViewPosition();
+                    SkinMenuUIRoot skinMenu = view as SkinMenuUIRoot;
+                    skinMenu.ResetScrollViewPosition();
                 });
             });
         }
