@@ -689,10 +689,9 @@ public class MainMenuUIRoot : BaseView
     /// </summary>
     private void ChangeGameMode()
     {
-        bool toLevelMode = mIsLevelMode;
         int snakeLength = SingletonUnity<SnakeSetting>.Instance.DefaultLength;
 
-        if (toLevelMode)
+        if (mIsLevelMode)
         {
             CurrentChooseMode = GameMode.Level;
             int currentLevelSnakeLength = LevelManager.SnakeLength;
